@@ -41,6 +41,20 @@ namespace Tellalio.App.Form.ResultQuery
 
     }
     /// <summary>
+    /// Chosen Option
+    /// </summary>
+    public class ResultOption
+    {
+        /// <summary>
+        /// field id
+        /// </summary>
+        public long FieldId { get; set; }
+        /// <summary>
+        /// option id
+        /// </summary>
+        public long OptionId { get; set; }
+    }
+    /// <summary>
     /// query condition
     /// </summary>
     public class ResultQueryCondition
