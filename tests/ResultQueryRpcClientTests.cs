@@ -1,8 +1,4 @@
-using System;
 using System.Net;
-using System.Net.Http;
-using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -22,7 +18,7 @@ namespace Tellalio.App.Form.ResultQuery
             }
         }
 
-        private static readonly ResultQueryCondition Condition = new ResultQueryCondition { FormId = 7, ResultId = 42 };
+        private static readonly ResultQueryCondition Condition = new() { FormId = 7, ResultId = 42 };
 
         [Fact]
         public async Task GetSubmitDetail()
