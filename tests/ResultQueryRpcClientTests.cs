@@ -23,7 +23,7 @@ namespace Tellalio.App.Form.ResultQuery
         [Fact]
         public async Task GetSubmitDetail()
         {
-            var answer = """{"TenantId":"t","UserId":"u","Options":[{"FieldId":1,"OptionId":2},{"FieldId":3,"OptionId":4}]}""";
+            var answer = """{"TenantId":"t","UserId":"u","Options":[{"FieldId":1,"OptionId":2}]}""";
             var handler = new Handler(HttpStatusCode.OK, answer);
             var detail = await new ResultQueryRpcClient(new HttpClient(handler)).GetSubmitDetail(Condition);
             Assert.Equal("http://form-svc/rpc/v1/Query/ResultDetail", handler.Uri);

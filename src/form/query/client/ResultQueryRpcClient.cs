@@ -31,9 +31,9 @@ namespace Tellalio.App.Form.ResultQuery
         /// <param name="condition">query condition</param>
         public  async Task<ResultDetail> GetSubmitDetail(ResultQueryCondition condition)
         {
-            var r = await this.client.PostAsJsonAsync("rpc/v1/Query/ResultDetail", condition);
-            r.EnsureSuccessStatusCode();
-            return JsonConvert.DeserializeObject<ResultDetail>(await r.Content.ReadAsStringAsync());
+            var response = await this.client.PostAsJsonAsync("rpc/v1/Query/ResultDetail", condition);
+            response.EnsureSuccessStatusCode();
+            return JsonConvert.DeserializeObject<ResultDetail>(await response.Content.ReadAsStringAsync());
 
         }
         /// <summary>
@@ -42,9 +42,9 @@ namespace Tellalio.App.Form.ResultQuery
         /// <param name="condition">query condition</param>
         public async Task<LeadDetail> GetSubmitLeadDetail(ResultQueryCondition condition)
         {
-            var r = await this.client.PostAsJsonAsync("rpc/v1/Query/LeadDetail", condition);
-            r.EnsureSuccessStatusCode();
-            return JsonConvert.DeserializeObject<LeadDetail>(await r.Content.ReadAsStringAsync());
+            var response = await this.client.PostAsJsonAsync("rpc/v1/Query/LeadDetail", condition);
+            response.EnsureSuccessStatusCode();
+            return JsonConvert.DeserializeObject<LeadDetail>(await response.Content.ReadAsStringAsync());
 
         }
     }
